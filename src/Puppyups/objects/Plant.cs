@@ -1,0 +1,23 @@
+#if(WINDOWS)
+#endif
+using Otter;
+
+namespace Puppyups.objects
+{
+    class Plant : Entity
+    {
+    private Spritemap<string> _spriteMap;
+
+    public Plant(float x, float y) : base()
+        {
+        X = x;
+        Y = y;
+        _spriteMap = new Spritemap<string> ("assets/gfx/objects/plant.png", 32, 32);
+
+        _spriteMap.Add ("main", new[] { 0 }, new[] { 7f,7f });
+        _spriteMap.Play ("main", true);
+        _spriteMap.CenterOrigin ();
+        Graphic = _spriteMap;
+        }
+        }
+    }

@@ -1,0 +1,483 @@
+using Otter;
+using Puppyups.entities;
+using Puppyups.scenes;
+using Puppyups.Scenes;
+using Puppyups.Utilities;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TiledSharp;
+
+namespace Puppyups.objects
+{
+    class SmogMonster : Entity
+    {
+        private Spritemap<string> _spriteMap;
+
+        BasicMovement movement;
+
+        bool isTimeToMove;
+
+        bool stand;
+
+        int rand;
+
+        int walkTimer;
+
+        int standTimer;
+
+        int StunTimer;
+
+        bool _amIMovingLeft;
+
+        bool _amIMovingRight;
+
+        Button button;
+
+        float _forcedSpeed;
+
+        float closestDistanceItem;
+
+        Entity closestItem;
+
+        double angleInRadians;
+
+        double reverseAngleInRadians;
+
+        float angleInFrisbees;
+
+        bool first;
+
+        bool _first;
+
+        Vector2 velocity;
+
+        float _X;
+
+        float _Y;
+
+        public Grapple friendlyGrapple;
+
+        public Grapple2 friendlyGrapple2;
+
+        bool one;
+
+        public bool Pulled;
+
+        bool oneSound;
+        public override void Update()
+        {
+            base.Update();
+
+            Collider collid0r = Collider.Collide(X, Y, 0);
+            if (collid0r != null)
+            {
+                SoundManager.PlayRequestedSound("_death", 1);
+
+                Global.GAME.RemoveScene();
+
+                Global.GAME.AddScene(new LoseScreen());
+            }
+
+            Collider collid1r = Collider.Collide(X, Y, 1);
+            if (collid1r != null)
+            {
+                SoundManager.PlayRequestedSound("_death", 1);
+
+                Global.GAME.RemoveScene();
+
+                Global.GAME.AddScene(new LoseScreen());
+            }
+
+            if (_first)
+            {
+                _first = false;
+
+                Collider collider = Collider.Collide(X, Y, 2);
+                if (collider != null)
+                {
+                    Destroy();
+                    Scene.Add(new Dog(Rand.Float(64, 656), Rand.Float(64, 416)));
+                }
+            }
+
+            if (Pulled)
+            {
+
+                movement.SpeedScale = 50;
+
+                movement.Freeze = false;
+
+                if (friendlyGrapple != null)
+                {
+                    X = friendlyGrapple.X - 1;
+                    Y = friendlyGrapple.Y - 20;
+                }
+
+                else if (friendlyGrapple2 != null)
+                {
+                    X = friendlyGrapple2.X - 1;
+                    Y = friendlyGrapple2.Y - 20;
+                }
+
+                Shared.ChangeAnimTo("stunned", _spriteMap);
+
+                if (oneSound)
+                {
+                    oneSound = false;
+
+                    int stunSnd = Rand.Int(1, 4);
+
+                    if (stunSnd == 1)
+                        SoundManager.PlayRequestedSound("_dogstun", 1);
+                    else if (stunSnd == 2)
+                        SoundManager.PlayRequestedSound("_dogstun1", 1);
+                    else if (stunSnd == 3)
+                        SoundManager.PlayRequestedSound("_dogstun2", 1);
+                }
+            }
+
+            else
+            {
+                if (AmICollidingWithMyFriends(Collider) && first)
+                {
+
+                    movement.RemoveCollision(5);
+
+                    if (Timer % 34 == 0)
+                        angleInRadians = GetAngle(Rand.Float(0, 359));
+
+                    Global.dogSpeed = 1;
+
+                    GetVelocity(angleInRadians);
+
+                    movement.Axis.ForceState(velocity);
+
+                    return;
+                }
+
+                else
+                {
+
+                    movement.SpeedScale = 100;
+                    if (!movement.CollisionsSolid.Contains(5))
+                        movement.AddCollision(5);
+                    first = false;
+
+                    if (isTimeToMove)
+                    {
+                        isTimeToMove = false;
+
+                        walkTimer = Rand.Int(100, 150);
+
+                        _forcedSpeed = Rand.Float(0.005f, 0.03f);
+
+                        rand = ScanAllTargets();
+                    }
+
+                    if (walkTimer > 0)
+                    {
+                        walkTimer--;
+                        movement.Freeze = false;
+
+                        if (AmICollidingWithMyFriends(Collider))
+                        {
+
+                            movement.RemoveCollision(5);
+
+                            if (Timer % 34 == 0)
+                                angleInRadians = GetAngle(Rand.Float(0, 359));
+
+                            Global.dogSpeed = 0.2f;
+
+                            GetVelocity(angleInRadians);
+
+                            movement.Axis.ForceState(velocity);
+                        }
+
+                        else
+                        {
+
+                            switch (rand)
+                            {
+                                case (int)Move.up:
+                                    movement.Axis.ForceState(0, -_forcedSpeed);
+                                    _amIMovingRight = true;
+                                    _amIMovingLeft = false;
+                                    break;
+
+                                case (int)Move.upRight:
+                                    movement.Axis.ForceState(_forcedSpeed, -_forcedSpeed);
+                                    _amIMovingRight = true;
+                                    _amIMovingLeft = false;
+                                    break;
+
+                                case (int)Move.right:
+                                    movement.Axis.ForceState(_forcedSpeed, 0);
+                                    _amIMovingRight = true;
+                                    _amIMovingLeft = false;
+                                    break;
+
+                                case (int)Move.downRight:
+                                    movement.Axis.ForceState(_forcedSpeed, _forcedSpeed);
+                                    _amIMovingRight = true;
+                                    _amIMovingLeft = false;
+                                    break;
+
+                                case (int)Move.down:
+                                    movement.Axis.ForceState(0, _forcedSpeed);
+                                    _amIMovingRight = false;
+                                    _amIMovingLeft = true;
+                                    break;
+
+                                case (int)Move.downLeft:
+                                    movement.Axis.ForceState(-_forcedSpeed, _forcedSpeed);
+                                    _amIMovingRight = false;
+                                    _amIMovingLeft = true;
+                                    break;
+
+                                case (int)Move.left:
+                                    movement.Axis.ForceState(-_forcedSpeed, 0);
+                                    _amIMovingRight = false;
+                                    _amIMovingLeft = true;
+                                    break;
+
+                                case (int)Move.upLeft:
+                                    movement.Axis.ForceState(-_forcedSpeed, -_forcedSpeed);
+                                    _amIMovingRight = false;
+                                    _amIMovingLeft = true;
+                                    break;
+
+                                case (int)Move.yawn:
+                                    if (one)
+                                    {
+                                        one = false;
+
+                                        SoundManager.PlayRequestedSound
+                                        (
+                                            "_ringcollected",
+                                            0.2f
+                                        );
+                                    }
+
+                                    break;
+
+                                default:
+                                    Global.dogSpeed = 0.1f;
+                                    GetVelocity(angleInRadians);
+                                    movement.Axis.ForceState(velocity);
+                                    if ((angleInFrisbees > -0 && angleInFrisbees <= 90) || (angleInFrisbees > 270 && angleInFrisbees <= 360))
+                                    {
+                                        _amIMovingRight = true;
+                                        _amIMovingLeft = false;
+                                    }
+                                    else
+                                    {
+                                        _amIMovingRight = false;
+                                        _amIMovingLeft = true;
+                                    }
+                                    break;
+                            }
+                        }
+                    }
+
+                    if (!stand && walkTimer <= 0)
+                    {
+                        stand = true;
+                        movement.Axis.ReleaseState();
+                        movement.Freeze = true;
+
+                        if (closestItem != null)
+                            standTimer = Rand.Int(60, 161);
+                    }
+
+                    if (stand && standTimer > 0)
+                    {
+                        if (_amIMovingRight == true)
+                        {
+                            Shared.ChangeAnimTo("standRight", _spriteMap);
+                        }
+
+                        else
+                        {
+                            Shared.ChangeAnimTo("standLeft", _spriteMap);
+                        }
+
+                        standTimer--;
+                    }
+
+                    if (stand && standTimer <= 0)
+                    {
+                        stand = false;
+
+                        closestItem = null;
+
+                        closestDistanceItem = 200;
+
+                        one = true;
+
+                        isTimeToMove = true;
+                    }
+
+                    if (_amIMovingLeft == true && !stand)
+
+                    {
+                        Shared.ChangeAnimTo("walkLeft", _spriteMap);
+                    }
+
+                    if (_amIMovingRight == true && !stand)
+                    {
+                        Shared.ChangeAnimTo("walkRight", _spriteMap);
+                    }
+                }
+                int Padding = 24;
+
+                if (X < -Padding)
+                    X = 640 + 71;
+                else if (X > 640 + 71)
+                    X = -Padding;
+                if (Y < -Padding)
+                    Y = 480 - 9;
+                else if (Y > 480 - 9)
+                    Y = -Padding;
+            }
+        }
+        public bool AmICollidingWithMyFriends(Collider c)
+        {
+            Collider collider = c.Collide(X, Y, new int[] { 5 });
+
+            if (collider != null)
+                return true;
+            return false;
+        }
+        private void GetVelocity(double originalAngle)
+        {
+            _X = Global.dogSpeed * (float)Math.Cos(originalAngle);
+            _Y = Global.dogSpeed * (float)Math.Sin(originalAngle);
+
+            velocity = new Vector2(_X, _Y);
+        }
+
+        public int ScanAllTargets()
+        {
+            List<Player> list = GetEntities<Player>();
+
+            foreach (Player player in list)
+            {
+                float distance = Util.Distance(this, player);
+
+                if (distance <= closestDistanceItem)
+                {
+                    closestDistanceItem = distance;
+
+                    closestItem = player;
+                }
+            }
+
+            List<Player2> list1 = GetEntities<Player2>();
+
+            foreach (Player2 player in list1)
+            {
+                float distance = Util.Distance(this, player);
+
+                if (distance <= closestDistanceItem)
+                {
+                    closestDistanceItem = distance;
+
+                    closestItem = player;
+                }
+            }
+
+            if (closestItem != null)
+                return GetClosestDirection();
+
+            else
+                return GetRandomNumber();
+        }
+
+        public int GetClosestDirection()
+        {
+            if (closestItem != null)
+            {
+                Point destination =
+                new Point
+                ((int)closestItem.X, (int)closestItem.Y);
+                Point source = new Point((int)X, (int)Y);
+
+                //Calculate the angle of our walk 
+                angleInRadians = Math.Atan2(source.Y - destination.Y, source.X - destination.X);
+
+                angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
+
+                if (angleInFrisbees < 0)
+                {
+                    angleInFrisbees += 360;
+
+                    angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                }
+
+                return (int)Move.nothing;
+            }
+            else
+                return GetRandomNumber();
+        }
+
+        public void GetDirection(int destX, int destY, int sourceX, int sourceY)
+        {
+            Point source = new Point(sourceX, sourceY);
+            Point destination = new Point(destX, destY);
+
+            //Calculate the angle of our walk 
+            angleInRadians = Math.Atan2(destination.Y - source.Y, destination.X - source.X);
+
+            float angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
+
+            if (angleInFrisbees < 0)
+            {
+                angleInFrisbees += 360;
+
+                angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+            }
+        }
+
+        public int GetRandomNumber()
+        {
+            angleInRadians = MathHelper.ToRadians(Rand.Angle);
+
+            return Rand.Int(1, 10);
+        }
+
+        public override void Render()
+        {
+            base.Render();
+        }
+
+        public double GetAngle(float angle)
+        {
+            float f = MathHelper.ToRadians(angle);
+
+            reverseAngleInRadians = MathHelper.ToRadians(angle + 180);
+
+            return f;
+        }
+
+        public void Destroy()
+        {
+            RemoveSelf();
+        }
+
+        private enum Move
+        {
+            nothing,
+            up,
+            upRight,
+            right,
+            downRight,
+            down,
+            downLeft,
+            left,
+            upLeft,
+            yawn
+        }
+    }
+}

@@ -32,7 +32,13 @@ class Global
         CHAIN,
         LABGUN,
         LABGUN2,
-        SMOGMONSTER
+        SMOGMONSTER,
+        WALL = SOLID,
+        GUNS = LABGUN2,
+        JUMP = LABGUN2,
+        BLOCK = LABGUN,
+        PLAYA = SMOGMONSTER,
+        ENEMY = SMOGMONSTER
     }
 
     /// <summary>

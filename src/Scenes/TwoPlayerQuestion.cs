@@ -46,6 +46,7 @@ namespace Puppyups.Scenes
 
 			if(Global.PlayerSession.Controller.Button("Space").Pressed)
 			{
+				Global.IsTwoPlayerActive = false;
 				Global.GAME.RemoveScene();
 				Global.GAME.AddScene(new Puppyups.scenes.InLab());
 			}

@@ -1,7 +1,6 @@
 using System;
 using Otter;
 using Puppyups;
-using Puppyups.Objects.Enemies;
 
 namespace Puppyups.UI
 {

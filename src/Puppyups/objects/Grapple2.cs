@@ -28,6 +28,38 @@ namespace Puppyups.objects
 
     Vector2 velocity;
 
+    public Grapple2(float x, float y, float sourceX, float sourceY) : base()
+        {
+        X = x;
+        Y = y;
+        _sourceX = sourceX;
+        _sourceY = sourceY;
+        GetDirection ();
+
+        SetHitbox (10, 10, (int)Global.Type.GRAPPLE2);
+        Collider.X = -5f;
+        Collider.Y = -5f;
+
+        _spriteMap = new Spritemap<string> (Assets.GRAPPLE, 10, 10);
+        _spriteMap.Add ("main", new[] { 0 }, new[] { 7f,7f });
+        _spriteMap.Play ("main", true);
+        _spriteMap.CenterOrigin ();
+        Graphic = _spriteMap;
+
+        var axis = new Axis ();
+        movement = new BasicMovement (600, 600, 600);
+        movement.Axis = axis;
+        movement.Collider = Collider;
+        AddComponents (axis, movement);
+        speed = 5f;
+
+        first = true;
+        onlyGetOne = true;
+        SpawnChain = true;
+
+        SoundManager.PlayRequestedSound("_grapple2", 1);
+        }
+
     public override void Update()
         {
             base.Update();

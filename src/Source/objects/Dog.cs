@@ -66,6 +66,41 @@ namespace Puppyups.objects
 
         bool oneSound;
 
+        public Dog(float x, float y)
+        {
+            X = x;
+            Y = y;
+
+            SetHitbox(20, 20, (int)Global.Type.DOG);
+            Collider.X = -10f;
+            Collider.Y = -10f;
+
+            _spriteMap = new Spritemap<string>(Assets.DOG, 32, 32);
+            _spriteMap.Add("standRight", new[] { 0 }, 6f, 6f);
+            _spriteMap.Add("standLeft", new[] { 0 }, 6f, 6f);
+            _spriteMap.Add("walkRight", new[] { 1, 2, 3, 4 }, 6f, 6f);
+            _spriteMap.Add("walkLeft", new[] { 1, 2, 3, 4 }, 6f, 6f);
+            _spriteMap.Add("stunned", new[] { 5, 6 }, 6f, 6f);
+            _spriteMap.Play("standRight");
+            _spriteMap.CenterOrigin();
+            Graphic = _spriteMap;
+
+            Axis axis = new Axis();
+            movement = new BasicMovement(100, 100, 10);
+            movement.Axis = axis;
+            movement.Collider = Collider;
+            movement.AddCollision((int)Global.Type.SOLID);
+            movement.AddCollision(5);
+            AddComponents(axis, movement);
+
+            first = true;
+            _first = true;
+            isTimeToMove = true;
+            closestDistanceItem = 200;
+            one = true;
+            oneSound = true;
+        }
+
         public override void Update()
         {
             base.Update();

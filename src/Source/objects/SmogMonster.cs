@@ -65,6 +65,42 @@ namespace Puppyups.objects
         public bool Pulled;
 
         bool oneSound;
+
+        public SmogMonster(float x, float y)
+        {
+            X = x;
+            Y = y;
+
+            SetHitbox(40, 40, (int)Global.Type.SMOGMONSTER);
+            Collider.X = -20f;
+            Collider.Y = -20f;
+
+            _spriteMap = new Spritemap<string>(Assets.SMOGMONSTER, 64, 64);
+            _spriteMap.Add("standRight", new[] { 0 }, 6f, 6f);
+            _spriteMap.Add("standLeft", new[] { 0 }, 6f, 6f);
+            _spriteMap.Add("walkRight", new[] { 1, 2, 3, 4 }, 6f, 6f);
+            _spriteMap.Add("walkLeft", new[] { 1, 2, 3, 4 }, 6f, 6f);
+            _spriteMap.Add("stunned", new[] { 5, 6 }, 6f, 6f);
+            _spriteMap.Play("standRight");
+            _spriteMap.CenterOrigin();
+            Graphic = _spriteMap;
+
+            Axis axis = new Axis();
+            movement = new BasicMovement(100, 100, 10);
+            movement.Axis = axis;
+            movement.Collider = Collider;
+            movement.AddCollision((int)Global.Type.SOLID);
+            movement.AddCollision(5);
+            AddComponents(axis, movement);
+
+            first = true;
+            _first = true;
+            isTimeToMove = true;
+            closestDistanceItem = 200;
+            one = true;
+            oneSound = true;
+        }
+
         public override void Update()
         {
             base.Update();

@@ -84,8 +84,8 @@ namespace Otter
                         KeysDown.Add(key);
                 }
                 foreach (var session in sessions) session.Controller.Update();
-                Coroutine.Update();
                 Scene?.UpdateScene();
+                Coroutine.Update();
                 var changes = sceneChanges.ToList();
                 sceneChanges.Clear();
                 foreach (var change in changes) change();
@@ -112,7 +112,8 @@ namespace Otter
         }
     }
 
-    // Runs routines one step a frame; a routine that yields another runs it to its end first.
+    // Runs routines one step a frame, after the scene's update, from the frame they start in;
+    // a routine that yields another runs it to its end first.
     public class Coroutine
     {
         public static Coroutine Instance = new Coroutine();
@@ -124,7 +125,6 @@ namespace Otter
             var stack = new Stack<IEnumerator>();
             stack.Push(routine);
             routines.Add(stack);
-            Step(stack);
         }
 
         public void Update()

@@ -38,7 +38,7 @@ namespace Otter
 
         public bool Released => !down && wasDown;
 
-        public void ForceState(bool state) => forced = down = state;
+        public void ForceState(bool state) => forced = state;
 
         public void ReleaseState() => forced = null;
 

@@ -135,9 +135,10 @@ namespace Otter
         float Move(float amount, int dx, int dy)
         {
             int sign = Math.Sign(amount);
+            int[] solid = CollisionsSolid.ToArray();
             for (int steps = (int)Math.Abs(amount); steps > 0; steps--)
             {
-                if (Collider != null && Collider.Collide(Entity.X + sign * dx, Entity.Y + sign * dy, CollisionsSolid.ToArray()) != null)
+                if (Collider != null && Collider.Collide(Entity.X + sign * dx, Entity.Y + sign * dy, solid) != null)
                     return 0;
                 Entity.X += sign * dx;
                 Entity.Y += sign * dy;

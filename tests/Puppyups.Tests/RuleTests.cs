@@ -1,4 +1,3 @@
-using System.Linq;
 using Puppyups.objects;
 using Puppyups.scenes;
 using Xunit;

@@ -76,7 +76,7 @@ namespace Puppyups.scenes
                             if (layer.Tiles[tileIndex].Gid != 0)
                                 layerThree.SetTile(x, y, (layer.Tiles[tileIndex].Gid - 1), layer.Name);
                         }
-                        else
+                        else if (layer.Name == "Layer 4" && layer.Tiles[tileIndex].Gid != 0)
                             layerFour.SetTile(x, y, (layer.Tiles[tileIndex].Gid - 1), layer.Name);
                     }
                 }

@@ -136,12 +136,12 @@ namespace Puppyups.entities
 
                                 if (Global.IsPlayer2GunCollected)
                                 {
-                                    ChangeAnimTo("shootRight");
-                                    _spriteMap.FlippedX = false;
+                                    ChangeAnimTo(X >= Global.PlayerX ? "shootLeft" : "shootRight");
+                                    _spriteMap.FlippedX = X >= Global.PlayerX;
                                 }
                                 else
                                 {
-                                    if (X >= Global.PlayerX)
+                                    if (X < Global.PlayerX)
                                     {
                                         ChangeAnimTo("standRight");
                                         _spriteMap.FlippedX = false;
@@ -149,7 +149,7 @@ namespace Puppyups.entities
                                     else
                                     {
                                         ChangeAnimTo("standLeft");
-                                        _spriteMap.FlippedY = false;
+                                        _spriteMap.FlippedX = true;
                                     }
 
                                     hitTimer--;

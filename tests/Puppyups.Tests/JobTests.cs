@@ -268,9 +268,11 @@ namespace Puppyups.Tests
                 .Frames("").Do(() => shown.AddRange(new Entity[] { Scene.GetEntities<Score>().Single(), Scene.GetEntities<Score2>().Single(), Scene.GetEntities<DogsScore>().Single() }.Select(Shown)))
                 .Do(() => { Global.score = 1234567; Global.score2 = 40; })
                 .Frames("").Do(() => shown.AddRange(new Entity[] { Scene.GetEntities<Score>().Single(), Scene.GetEntities<Score2>().Single() }.Select(Shown)))
+                .Do(() => Global.score = 42)
+                .Frames("").Do(() => shown.Add(Shown(Scene.GetEntities<Score>().Single())))
                 .Play();
 
-            Assert.Equal(new[] { "7", "12345", "100", "1234567", "40" }, shown);
+            Assert.Equal(new[] { "7", "12345", "100", "1234567", "40", "42" }, shown);
         }
 
         [Fact]

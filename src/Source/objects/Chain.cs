@@ -122,7 +122,7 @@ namespace Puppyups.objects
             }
 
             Collider collider1 = Collider.Collide(X, Y, 1);
-            if (collider1 != null)
+            if (collider1 != null && collider == null)
             {
 
                 if (plat)

@@ -176,7 +176,7 @@ namespace Puppyups.objects
 
                 Collider ply2 = Collider.Collide(X, Y, 1);
 
-                if (ply2 != null)
+                if (ply2 != null && ply1 == null)
                 {
                     SoundManager.PlayRequestedSound("_pickup", 1);
 

@@ -116,7 +116,7 @@ namespace Puppyups.objects
             }
 
             Collider collid1r = Collider.Collide(X, Y, 1);
-            if (collid1r != null)
+            if (collid1r != null && collid0r == null)
             {
                 SoundManager.PlayRequestedSound("_death", 1);
 

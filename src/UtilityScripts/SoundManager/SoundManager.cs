@@ -203,13 +203,7 @@ namespace Puppyups.Utilities
 
                     if (locatedSound.IsPlaying)
                     {
-                        if (c != 1)
-                        {
-                            if (c.ToString().Length > 1)
-                                sound = sound.TrimEnd(sound[sound.Length - 2]);
-                            else
-                                sound = sound.TrimEnd(sound[sound.Length - 1]);
-                        }
+                        sound = sound.TrimEnd("0123456789".ToCharArray());
 
                         sound += c.ToString();
 

@@ -118,6 +118,8 @@ namespace Puppyups.UI {
 
             isTenThousands = false;
 
+            isHunThousands = false;
+
             isMillions = false;
 
             isTenMillions = false;
@@ -150,6 +152,8 @@ namespace Puppyups.UI {
             isThousands = false;
 
             isTenThousands = false;
+
+            isHunThousands = false;
 
             isMillions = false;
 
@@ -188,6 +192,8 @@ namespace Puppyups.UI {
 
             isTenThousands = false;
 
+            isHunThousands = false;
+
             isMillions = false;
 
             isTenMillions = false;
@@ -221,6 +227,8 @@ namespace Puppyups.UI {
             thouStart = 0;
 
             isTenThousands = false;
+
+            isHunThousands = false;
 
             isMillions = false;
 
@@ -256,6 +264,8 @@ namespace Puppyups.UI {
 
             isTenThousands = true;
             tenThouStart = 0;
+
+            isHunThousands = false;
 
             isMillions = false;
 

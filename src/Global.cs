@@ -32,13 +32,7 @@ class Global
         CHAIN,
         LABGUN,
         LABGUN2,
-        SMOGMONSTER,
-        WALL = SOLID,
-        GUNS = LABGUN2,
-        JUMP = LABGUN2,
-        BLOCK = LABGUN,
-        PLAYA = SMOGMONSTER,
-        ENEMY = SMOGMONSTER
+        SMOGMONSTER
     }
 
     /// <summary>

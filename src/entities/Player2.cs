@@ -69,7 +69,7 @@ namespace Puppyups.entities
             var axis = Axis.CreateArrowKeys();
             this.movement.Axis = axis;
             movement.Collider = Collider;
-            movement.AddCollision((int) Global.Type.WALL);
+            movement.AddCollision((int) Global.Type.SOLID);
             this.AddComponents(axis, movement);
             this.LoadCorrectSpritemap();
             this._spriteMap.CenterOrigin();
@@ -243,7 +243,7 @@ namespace Puppyups.entities
                         _vMove = c.Button("Up").Down ? true : (c.Button("Down").Down) ? true : false;
                         StopWalkingAnimations();
 
-                        var collectCollider = Collider.Collide(X, Y, (int) Global.Type.GUNS);
+                        var collectCollider = Collider.Collide(X, Y, (int) Global.Type.LABGUN2);
                         if (collectCollider != null)
                         {
                             Global.GAME.Coroutine.Start(GotGun());
@@ -334,7 +334,7 @@ namespace Puppyups.entities
 
         public bool AmICollidingWithMyEnemies()
         {
-            var room = Collider.Collide(X, Y, (int) Global.Type.ENEMY);
+            var room = Collider.Collide(X, Y, (int) Global.Type.SMOGMONSTER);
 
             if (room != null)
                 return true;
@@ -344,10 +344,10 @@ namespace Puppyups.entities
 
         public bool AmICollidingWithWalls(float s)
         {
-            var up = Collider.Collide(X, Y - s, (int) Global.Type.WALL);
-            var down = Collider.Collide(X, Y + s, (int) Global.Type.WALL);
-            var left = Collider.Collide(X - s, Y, (int) Global.Type.WALL);
-            var right = Collider.Collide(X + s, Y, (int) Global.Type.WALL);
+            var up = Collider.Collide(X, Y - s, (int) Global.Type.SOLID);
+            var down = Collider.Collide(X, Y + s, (int) Global.Type.SOLID);
+            var left = Collider.Collide(X - s, Y, (int) Global.Type.SOLID);
+            var right = Collider.Collide(X + s, Y, (int) Global.Type.SOLID);
 
             if (up == null && right == null && down == null && left == null)
                 return false;

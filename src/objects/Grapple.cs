@@ -118,10 +118,10 @@ namespace Puppyups.objects
         var collisionDogUp = Collider.Collide(X, Y + 1, (int)Global.Type.DOG);
         var collisionDogLeft = Collider.Collide(X - 1, Y, (int)Global.Type.DOG);
         var collisionDogRight = Collider.Collide(X + 1, Y, (int)Global.Type.DOG);
-        var collisionSmog = Collider.Collide(X, Y - 1, (int)Global.Type.PLAYA);
-        var collisionSmogUp = Collider.Collide(X, Y + 1, (int)Global.Type.PLAYA);
-        var collisionSmogLeft = Collider.Collide(X - 1, Y, (int)Global.Type.PLAYA);
-        var collisionSmogRight = Collider.Collide(X + 1, Y, (int)Global.Type.PLAYA);
+        var collisionSmog = Collider.Collide(X, Y - 1, (int)Global.Type.SMOGMONSTER);
+        var collisionSmogUp = Collider.Collide(X, Y + 1, (int)Global.Type.SMOGMONSTER);
+        var collisionSmogLeft = Collider.Collide(X - 1, Y, (int)Global.Type.SMOGMONSTER);
+        var collisionSmogRight = Collider.Collide(X + 1, Y, (int)Global.Type.SMOGMONSTER);
 
             if ((collisionPlayer != null || collisionPlayerUp != null || collisionPlayerLeft != null || collisionPlayerRight != null) && onlyGetOne) {
             onlyGetOne = false;

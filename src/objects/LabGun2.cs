@@ -14,7 +14,7 @@ namespace Puppyups.objects
         X = x;
         Y = y;
         _spriteMap = new Spritemap<string> ("assets/gfx/entities/LabGun2.png", 32, 32);
-        SetHitbox (32, 32, (int)Global.Type.JUMP);
+        SetHitbox (32, 32, (int)Global.Type.LABGUN2);
         _spriteMap.Add ("main", new[] { 0, 1, 2,3,4,5 }, new[] { 10f,10f });
         _spriteMap.Play ("main", true);
         _spriteMap.CenterOrigin ();

@@ -12,15 +12,15 @@ namespace Puppyups.scenes
 {
     class InLab : Scene
     {
-        public const int _w = 720;
-        public const int _h = 480;
+        public const int _w = Global.MW;
+        public const int _h = Global.MH;
 
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/InLab.tmx");
         public GridCollider grid = null;
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, 32, 32);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         bool one = true;
         bool two = false;
@@ -33,7 +33,7 @@ namespace Puppyups.scenes
         public InLab()
             : base(0, 0)
         {
-            grid = new GridCollider(_w, _h, 32, 32, 2);
+            grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
             Entity e = new Entity(0, 0, null, grid);
             Add(e);
 

@@ -15,7 +15,7 @@ namespace Puppyups.UI
             c = charToDisplay;
             _xO = x;
             _yO = y;
-            SetHitbox(16, 16, 3);
+            SetHitbox(16, 16, (int)Global.Type.NUMBERS);
 
             sprite = new Spritemap<string>("assets/gfx/ui/WhiteLettersAndNumbers.png", 10, 10);
             addSprites();

@@ -43,7 +43,7 @@ namespace Puppyups.entities {
             X = x;
             Y = y;
 
-            SetHitbox(9, 20, 0);
+            SetHitbox(9, 20, (int)Global.Type.PLAYER);
             Collider.X = -5f;
             Collider.Y = -16f;
 
@@ -53,7 +53,7 @@ namespace Puppyups.entities {
             movement.Axis = axes;
 
             movement.Collider = Collider;
-            movement.AddCollision(2);
+            movement.AddCollision((int)Global.Type.SOLID);
 
             AddComponents(axes, movement);
 
@@ -81,13 +81,13 @@ namespace Puppyups.entities {
 
             foreach (var x in Global.GAME.Scenes) {
                 if (x == Global.GAME.GetScene<InLab>())
-                    if (X >= 720) {
+                    if (X >= Global.MW) {
                         Global.GAME.RemoveScene();
                         Global.GAME.AddScene(new InHall());
                     }
 
                 if (x == Global.GAME.GetScene<InHall>())
-                    if (X >= 720)
+                    if (X >= Global.MW)
                         if (Global.IsPlayer1GunCollected &&
                             Global.IsPlayer2GunCollected) {
                             Global.GAME.RemoveScene();
@@ -174,7 +174,7 @@ namespace Puppyups.entities {
                 }
             }
 
-            var collider = Collider.Collide(X, Y, 9);
+            var collider = Collider.Collide(X, Y, (int)Global.Type.LABGUN);
             if (collider != null) {
                 Global.GAME.Coroutine.Start(GotGun());
                 var collectedGun = (LabGun) collider.Entity;

@@ -63,7 +63,7 @@ namespace Puppyups.entities
 
             this.X = x;
             this.Y = y;
-            this.SetHitbox(9, 20, 1);
+            this.SetHitbox(9, 20, (int)Global.Type.PLAYER2);
             this.Collider.X = 0;
             this.Collider.Y = -16;
             var axis = Axis.CreateArrowKeys();

@@ -30,7 +30,7 @@ namespace Puppyups.objects
 
             _marriedEntity2 = e2;
 
-            SetHitbox(10, 10, 8);
+            SetHitbox(10, 10, (int)Global.Type.CHAIN);
             Collider.X = -5;
             Collider.Y = -5;
 
@@ -88,7 +88,7 @@ namespace Puppyups.objects
                 _marriedEntity2.SpawnChain = true;
             }
 
-            Collider collider = Collider.Collide(X, Y, 0);
+            Collider collider = Collider.Collide(X, Y, (int)Global.Type.PLAYER);
             if (collider != null)
             {
                 if (plat)
@@ -121,7 +121,7 @@ namespace Puppyups.objects
                 RemoveSelf();
             }
 
-            Collider collider1 = Collider.Collide(X, Y, 1);
+            Collider collider1 = Collider.Collide(X, Y, (int)Global.Type.PLAYER2);
             if (collider1 != null && collider == null)
             {
 
@@ -158,7 +158,7 @@ namespace Puppyups.objects
 
             if (canDieByGrapple == true && _marriedEntity != null)
             {
-                Collider collider2 = Collider.Collide(X, Y, 6);
+                Collider collider2 = Collider.Collide(X, Y, (int)Global.Type.GRAPPLE);
                 if (collider2 != null)
                 {
                     if (_marriedEntity.InstanceId == collider2.Entity.InstanceId)
@@ -168,7 +168,7 @@ namespace Puppyups.objects
 
             else if (canDieByGrapple == true && _marriedEntity2 != null)
             {
-                Collider collider2 = Collider.Collide(X, Y, 7);
+                Collider collider2 = Collider.Collide(X, Y, (int)Global.Type.GRAPPLE2);
                 if (collider2 != null)
                 {
                     if (_marriedEntity2.InstanceId == collider2.Entity.InstanceId)
@@ -178,7 +178,7 @@ namespace Puppyups.objects
         }
         public bool AmICollidingWithMyFriends(Collider c)
         {
-            Collider collider = c.Collide(X, Y, new int[] { 6 });
+            Collider collider = c.Collide(X, Y, (int)Global.Type.GRAPPLE);
 
             if (collider != null)
                 return true;
@@ -186,7 +186,7 @@ namespace Puppyups.objects
         }
         public bool AmICollidingWithMyFriends2(Collider c)
         {
-            Collider collider = c.Collide(X, Y, new int[] { 7 });
+            Collider collider = c.Collide(X, Y, (int)Global.Type.GRAPPLE2);
 
             if (collider != null)
                 return true;

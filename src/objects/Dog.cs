@@ -90,7 +90,7 @@ namespace Puppyups.objects
             movement.Axis = axis;
             movement.Collider = Collider;
             movement.AddCollision((int)Global.Type.SOLID);
-            movement.AddCollision(5);
+            movement.AddCollision((int)Global.Type.DOG);
             AddComponents(axis, movement);
 
             first = true;
@@ -118,7 +118,7 @@ namespace Puppyups.objects
             {
                 _first = false;
 
-                Collider collider = Collider.Collide(X, Y, 2);
+                Collider collider = Collider.Collide(X, Y, (int)Global.Type.SOLID);
                 if (collider != null)
                 {
                     Destroy();
@@ -161,7 +161,7 @@ namespace Puppyups.objects
                         SoundManager.PlayRequestedSound("_dogstun2", 1);
                 }
 
-                Collider ply1 = Collider.Collide(X, Y, 0);
+                Collider ply1 = Collider.Collide(X, Y, (int)Global.Type.PLAYER);
 
                 if (ply1 != null)
                 {
@@ -174,7 +174,7 @@ namespace Puppyups.objects
                     Destroy();
                 }
 
-                Collider ply2 = Collider.Collide(X, Y, 1);
+                Collider ply2 = Collider.Collide(X, Y, (int)Global.Type.PLAYER2);
 
                 if (ply2 != null && ply1 == null)
                 {
@@ -195,7 +195,7 @@ namespace Puppyups.objects
                 if (AmICollidingWithMyFriends(Collider) && first)
                 {
 
-                    movement.RemoveCollision(5);
+                    movement.RemoveCollision((int)Global.Type.DOG);
 
                     if (Timer % 34 == 0)
                         angleInRadians = GetAngle(Rand.Float(0, 359));
@@ -213,8 +213,8 @@ namespace Puppyups.objects
                 {
 
                     movement.SpeedScale = 100;
-                    if (!movement.CollisionsSolid.Contains(5))
-                        movement.AddCollision(5);
+                    if (!movement.CollisionsSolid.Contains((int)Global.Type.DOG))
+                        movement.AddCollision((int)Global.Type.DOG);
                     first = false;
 
                     if (isTimeToMove)
@@ -239,7 +239,7 @@ namespace Puppyups.objects
                         if (AmICollidingWithMyFriends(Collider))
                         {
 
-                            movement.RemoveCollision(5);
+                            movement.RemoveCollision((int)Global.Type.DOG);
 
                             if (Timer % 34 == 0)
                                 angleInRadians = GetAngle(Rand.Float(0, 359));
@@ -397,19 +397,19 @@ namespace Puppyups.objects
                 int Padding = 24;
 
                 if (X < -Padding)
-                    X = 640 + 71;
-                else if (X > 640 + 71)
+                    X = Global.MW - 9;
+                else if (X > Global.MW - 9)
                     X = -Padding;
                 if (Y < -Padding)
-                    Y = 480 - 9;
-                else if (Y > 480 - 9)
+                    Y = Global.MH - 9;
+                else if (Y > Global.MH - 9)
                     Y = -Padding;
             }
         }
 
         public bool AmICollidingWithMyFriends(Collider c)
         {
-            Collider collider = c.Collide(X, Y, new int[] { 5 });
+            Collider collider = c.Collide(X, Y, (int)Global.Type.DOG);
 
             if (collider != null)
                 return true;

@@ -179,7 +179,7 @@ namespace Puppyups.objects
         }
 
 
-        if (X > 720 || X < 0) this.RemoveSelf();
+        if (X > Global.MW || X < 0) this.RemoveSelf();
         }
 
 

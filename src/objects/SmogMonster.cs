@@ -90,7 +90,7 @@ namespace Puppyups.objects
             movement.Axis = axis;
             movement.Collider = Collider;
             movement.AddCollision((int)Global.Type.SOLID);
-            movement.AddCollision(5);
+            movement.AddCollision((int)Global.Type.DOG);
             AddComponents(axis, movement);
 
             first = true;
@@ -105,7 +105,7 @@ namespace Puppyups.objects
         {
             base.Update();
 
-            Collider collid0r = Collider.Collide(X, Y, 0);
+            Collider collid0r = Collider.Collide(X, Y, (int)Global.Type.PLAYER);
             if (collid0r != null)
             {
                 SoundManager.PlayRequestedSound("_death", 1);
@@ -115,7 +115,7 @@ namespace Puppyups.objects
                 Global.GAME.AddScene(new LoseScreen());
             }
 
-            Collider collid1r = Collider.Collide(X, Y, 1);
+            Collider collid1r = Collider.Collide(X, Y, (int)Global.Type.PLAYER2);
             if (collid1r != null && collid0r == null)
             {
                 SoundManager.PlayRequestedSound("_death", 1);
@@ -129,7 +129,7 @@ namespace Puppyups.objects
             {
                 _first = false;
 
-                Collider collider = Collider.Collide(X, Y, 2);
+                Collider collider = Collider.Collide(X, Y, (int)Global.Type.SOLID);
                 if (collider != null)
                 {
                     Destroy();
@@ -178,7 +178,7 @@ namespace Puppyups.objects
                 if (AmICollidingWithMyFriends(Collider) && first)
                 {
 
-                    movement.RemoveCollision(5);
+                    movement.RemoveCollision((int)Global.Type.DOG);
 
                     if (Timer % 34 == 0)
                         angleInRadians = GetAngle(Rand.Float(0, 359));
@@ -196,8 +196,8 @@ namespace Puppyups.objects
                 {
 
                     movement.SpeedScale = 100;
-                    if (!movement.CollisionsSolid.Contains(5))
-                        movement.AddCollision(5);
+                    if (!movement.CollisionsSolid.Contains((int)Global.Type.DOG))
+                        movement.AddCollision((int)Global.Type.DOG);
                     first = false;
 
                     if (isTimeToMove)
@@ -219,7 +219,7 @@ namespace Puppyups.objects
                         if (AmICollidingWithMyFriends(Collider))
                         {
 
-                            movement.RemoveCollision(5);
+                            movement.RemoveCollision((int)Global.Type.DOG);
 
                             if (Timer % 34 == 0)
                                 angleInRadians = GetAngle(Rand.Float(0, 359));
@@ -369,18 +369,18 @@ namespace Puppyups.objects
                 int Padding = 24;
 
                 if (X < -Padding)
-                    X = 640 + 71;
-                else if (X > 640 + 71)
+                    X = Global.MW - 9;
+                else if (X > Global.MW - 9)
                     X = -Padding;
                 if (Y < -Padding)
-                    Y = 480 - 9;
-                else if (Y > 480 - 9)
+                    Y = Global.MH - 9;
+                else if (Y > Global.MH - 9)
                     Y = -Padding;
             }
         }
         public bool AmICollidingWithMyFriends(Collider c)
         {
-            Collider collider = c.Collide(X, Y, new int[] { 5 });
+            Collider collider = c.Collide(X, Y, (int)Global.Type.DOG);
 
             if (collider != null)
                 return true;

@@ -123,7 +123,7 @@ namespace Puppyups.scenes
                 one = false;
                 two = true;
 
-                Global.GAME.Coroutine.Start(Wait(2));
+                Global.GAME.Coroutine.Start(WarningSound());
 
                 WriteWord(221, 201, "INTERCOM:", Color.Gold, 1f, 1, 7);
                 WriteWord(222, 201, "INTERCOM:", Color.White, 1f, 1, 7);
@@ -215,7 +215,7 @@ namespace Puppyups.scenes
             }
         }
 
-        public static IEnumerator Wait(int frames)
+        public static IEnumerator WarningSound()
         {
             SoundManager.PlayRequestedSound("_pawarning", 1.0f);
             yield return Coroutine.Instance.WaitForFrames(50);

@@ -334,9 +334,9 @@ namespace Puppyups.entities
 
         public bool AmICollidingWithMyEnemies()
         {
-            var room = Collider.Collide(X, Y, (int) Global.Type.SMOGMONSTER);
+            var enemy = Collider.Collide(X, Y, (int) Global.Type.SMOGMONSTER);
 
-            if (room != null)
+            if (enemy != null)
                 return true;
 
             return false;

@@ -42,7 +42,7 @@ namespace Puppyups.objects
 
         double reverseAngleInRadians;
 
-        float angleInFrisbees;
+        float angleInDegrees;
 
         bool first;
 
@@ -322,7 +322,7 @@ namespace Puppyups.objects
                                     Global.dogSpeed = 0.1f;
                                     GetVelocity(angleInRadians);
                                     movement.Axis.ForceState(velocity);
-                                    if ((angleInFrisbees > -0 && angleInFrisbees <= 90) || (angleInFrisbees > 270 && angleInFrisbees <= 360))
+                                    if ((angleInDegrees > 0 && angleInDegrees <= 90) || (angleInDegrees > 270 && angleInDegrees <= 360))
                                     {
                                         _amIMovingRight = true;
                                         _amIMovingLeft = false;
@@ -472,13 +472,13 @@ namespace Puppyups.objects
                 //Calculate the angle of our walk 
                 angleInRadians = Math.Atan2(source.Y - destination.Y, source.X - destination.X);
 
-                angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
+                angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
 
-                if (angleInFrisbees < 0)
+                if (angleInDegrees < 0)
                 {
-                    angleInFrisbees += 360;
+                    angleInDegrees += 360;
 
-                    angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                    angleInRadians = MathHelper.ToRadians(angleInDegrees);
                 }
 
                 return (int)Move.nothing;
@@ -495,13 +495,13 @@ namespace Puppyups.objects
             //Calculate the angle of our walk 
             angleInRadians = Math.Atan2(destination.Y - source.Y, destination.X - source.X);
 
-            float angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
+            float angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
 
-            if (angleInFrisbees < 0)
+            if (angleInDegrees < 0)
             {
-                angleInFrisbees += 360;
+                angleInDegrees += 360;
 
-                angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                angleInRadians = MathHelper.ToRadians(angleInDegrees);
             }
         }
 

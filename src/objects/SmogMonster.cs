@@ -44,7 +44,7 @@ namespace Puppyups.objects
 
         double reverseAngleInRadians;
 
-        float angleInFrisbees;
+        float angleInDegrees;
 
         bool first;
 
@@ -105,8 +105,8 @@ namespace Puppyups.objects
         {
             base.Update();
 
-            Collider collid0r = Collider.Collide(X, Y, (int)Global.Type.PLAYER);
-            if (collid0r != null)
+            Collider playerCollider = Collider.Collide(X, Y, (int)Global.Type.PLAYER);
+            if (playerCollider != null)
             {
                 SoundManager.PlayRequestedSound("_death", 1);
 
@@ -115,8 +115,8 @@ namespace Puppyups.objects
                 Global.GAME.AddScene(new LoseScreen());
             }
 
-            Collider collid1r = Collider.Collide(X, Y, (int)Global.Type.PLAYER2);
-            if (collid1r != null && collid0r == null)
+            Collider player2Collider = Collider.Collide(X, Y, (int)Global.Type.PLAYER2);
+            if (player2Collider != null && playerCollider == null)
             {
                 SoundManager.PlayRequestedSound("_death", 1);
 
@@ -302,7 +302,7 @@ namespace Puppyups.objects
                                     Global.dogSpeed = 0.1f;
                                     GetVelocity(angleInRadians);
                                     movement.Axis.ForceState(velocity);
-                                    if ((angleInFrisbees > -0 && angleInFrisbees <= 90) || (angleInFrisbees > 270 && angleInFrisbees <= 360))
+                                    if ((angleInDegrees > 0 && angleInDegrees <= 90) || (angleInDegrees > 270 && angleInDegrees <= 360))
                                     {
                                         _amIMovingRight = true;
                                         _amIMovingLeft = false;
@@ -443,13 +443,13 @@ namespace Puppyups.objects
                 //Calculate the angle of our walk 
                 angleInRadians = Math.Atan2(source.Y - destination.Y, source.X - destination.X);
 
-                angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
+                angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
 
-                if (angleInFrisbees < 0)
+                if (angleInDegrees < 0)
                 {
-                    angleInFrisbees += 360;
+                    angleInDegrees += 360;
 
-                    angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                    angleInRadians = MathHelper.ToRadians(angleInDegrees);
                 }
 
                 return (int)Move.nothing;
@@ -466,13 +466,13 @@ namespace Puppyups.objects
             //Calculate the angle of our walk 
             angleInRadians = Math.Atan2(destination.Y - source.Y, destination.X - source.X);
 
-            float angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
+            float angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
 
-            if (angleInFrisbees < 0)
+            if (angleInDegrees < 0)
             {
-                angleInFrisbees += 360;
+                angleInDegrees += 360;
 
-                angleInRadians = MathHelper.ToRadians(angleInFrisbees);
+                angleInRadians = MathHelper.ToRadians(angleInDegrees);
             }
         }
 

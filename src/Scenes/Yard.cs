@@ -22,8 +22,7 @@ namespace Puppyups.scenes
             : base(0, 0)
         {
             grid = new GridCollider(_w, _h, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
-            Entity e = new Entity(0, 0, null, grid);
-            Add(e);
+            Add(new Entity(0, 0, null, grid));
 
             layerOne.DefaultLayerName = tmxMap.Layers[3].Name;
             layerTwo.DefaultLayerName = tmxMap.Layers[2].Name;

@@ -30,22 +30,21 @@ namespace Puppyups.UI {
 
         public override void Added() {
             base.Added();
-            Numbers n;
-            Global.GAME.Scene.Add(place_units = n = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_tens = n = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_hundreds = n = new Numbers(startingPositionX + 96, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_thousands = n = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_tenThousands = n = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_hunThousands = n = new Numbers(startingPositionX + 72, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_millions = n = new Numbers(startingPositionX + 64, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_tenMillions = n = new Numbers(startingPositionX + 56, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_hunMillions = n = new Numbers(startingPositionX + 48, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_billions = n = new Numbers(startingPositionX + 40, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_tenBillions = n = new Numbers(startingPositionX + 32, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_hunBillions = n = new Numbers(startingPositionX + 24, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_trillions = n = new Numbers(startingPositionX + 16, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_tenTrillions = n = new Numbers(startingPositionX + 8, startingPositionY, " ", Color.Gold, 1f, -10));
-            Global.GAME.Scene.Add(place_hunTrillions = n = new Numbers(startingPositionX, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_units = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_tens = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_hundreds = new Numbers(startingPositionX + 96, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_thousands = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_tenThousands = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_hunThousands = new Numbers(startingPositionX + 72, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_millions = new Numbers(startingPositionX + 64, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_tenMillions = new Numbers(startingPositionX + 56, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_hunMillions = new Numbers(startingPositionX + 48, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_billions = new Numbers(startingPositionX + 40, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_tenBillions = new Numbers(startingPositionX + 32, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_hunBillions = new Numbers(startingPositionX + 24, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_trillions = new Numbers(startingPositionX + 16, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_tenTrillions = new Numbers(startingPositionX + 8, startingPositionY, " ", Color.Gold, 1f, -10));
+            Global.GAME.Scene.Add(place_hunTrillions = new Numbers(startingPositionX, startingPositionY, " ", Color.Gold, 1f, -10));
         }
 
         public override void Update() {

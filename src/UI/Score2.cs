@@ -92,8 +92,8 @@ namespace Puppyups.UI
 		public override void Added()
 		{
 			base.Added();
-			place_units = new Numbers(startingPositionX + 112, startingPositionY, Convert.ToString(0), Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_units);
-			place_tens = new Numbers(startingPositionX + 104, startingPositionY, Convert.ToString(0), Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_tens);
+			place_units = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_units);
+			place_tens = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_tens);
 			place_hundreds = new Numbers(startingPositionX + 96 , startingPositionY, " ", Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_hundreds);
 			place_thousands = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_thousands);
 			place_tenThousands = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.Magenta, 1, -10); Global.GAME.Scene.Add(place_tenThousands);

@@ -239,8 +239,8 @@ namespace Puppyups.entities
                         PressKeysForAnimation(c, "walkLeft", "walkRight", "walkUp", "walkDown");
 
                         // standard movement
-                        _hMove = c.Button("Left").Down ? true : c.Button("Right").Down ? true : false;
-                        _vMove = c.Button("Up").Down ? true : (c.Button("Down").Down) ? true : false;
+                        _hMove = c.Button("Left").Down || c.Button("Right").Down;
+                        _vMove = c.Button("Up").Down || c.Button("Down").Down;
                         StopWalkingAnimations();
 
                         var collectCollider = Collider.Collide(X, Y, (int) Global.Type.LABGUN2);

@@ -229,11 +229,8 @@ namespace Puppyups.objects
 
         private void GetVelocity(double originalAngle) //gets the velocity of the projectile and outputs a vector in the given angle
         {
-            float x = 0;
-            float y = 0;
-
-            x = speed * (float)Math.Cos(originalAngle);
-            y = speed * (float)Math.Sin(originalAngle);
+            float x = speed * (float)Math.Cos(originalAngle);
+            float y = speed * (float)Math.Sin(originalAngle);
 
             velocity = new Vector2(x, y);
         }

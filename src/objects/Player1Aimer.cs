@@ -1,6 +1,4 @@
 using System;
-#if(WINDOWS)
-#endif
 using Otter;
 using Puppyups.Utilities;
 

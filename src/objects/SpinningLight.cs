@@ -1,5 +1,3 @@
-#if(WINDOWS)
-#endif
 using Otter;
 
 namespace Puppyups.objects

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Puppyups.Tests
 {
-    // One test a job of JOBS.md, each through Program.Main with the keys a player gives.
+    // One test a job of the game, each through Program.Main with the keys a player gives.
     public class JobTests
     {
         static Scene Scene => GameRun.Scene;
